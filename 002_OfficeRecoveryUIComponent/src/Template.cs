@@ -1,0 +1,12 @@
+namespace OfficeRecoveryUIComponent
+{
+    /// <summary>
+    /// Empty class with only a default constructor.
+    /// </summary>
+    class Template
+    {
+        public Template()
+        {
+        }
+    }
+}
