@@ -1,3 +1,4 @@
+using OfficeRecoveryUIComponent.Resources;
 using OfficeRecoveryUIComponent.View;
 using System;
 using System.Diagnostics;
@@ -26,6 +27,11 @@ namespace OfficeRecoveryUIComponent
         {
             GenericSplash = new Splash();
             GenericSplash.Show();
+
+            // Applies the log4net configuration of App.config, once, before anything logs.
+            new Common();
+            // The open-file dialog takes its filter and title from here.
+            ConfigurationSettings.m_strProductName = ConfigurationSettings.GetProductName();
 
             base.OnStartup(e);
 

@@ -1,7 +1,7 @@
 using log4net;
 using log4net.Config;
 
-namespace OfficeRecoveryUIComponent
+namespace OfficeRecoveryUIComponent.Resources
 {
     /// <summary>
     /// Static members give one shared logger; the instance constructor only loads log4net settings

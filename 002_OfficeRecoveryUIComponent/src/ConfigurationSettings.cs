@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Configuration;
+using OfficeRecoveryUIComponent.Resources;
 
 namespace OfficeRecoveryUIComponent
 {

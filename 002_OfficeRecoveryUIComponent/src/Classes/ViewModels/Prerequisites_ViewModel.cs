@@ -1,4 +1,4 @@
-using Common;
+using static OfficeRecoveryUIComponent.Resources.Common;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
