@@ -61,6 +61,11 @@ namespace UIFrameworkUtils.Views
     /// </summary>
     public class ProgressView : Window
     {
+        #region Member Variables
+        // Set once the window has closed
+        private bool m_boolClosed;
+        #endregion
+
         #region Constructor
         /// <summary>
         /// Builds the window and binds it to a new ModelReference.
@@ -108,12 +113,23 @@ namespace UIFrameworkUtils.Views
 
         #region Methods
         /// <summary>
+        /// Closes the window. The program's stop and completion handlers may both close it, so a
+        /// window already closed is left as it is.
+        /// </summary>
+        public new void Close()
+        {
+            if (!m_boolClosed)
+                base.Close();
+        }
+
+        /// <summary>
         /// A close not marked "Completed" is the user's stop. It is raised once the close is done,
         /// so a handler may call Close again.
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
+            m_boolClosed = true;
             if (!"Completed".Equals(Tag))
                 Dispatcher.BeginInvoke(new Action(() => ProcessStopped?.Invoke(this)));
         }

@@ -1,5 +1,6 @@
 // Stand-in for the maker's UI library, which no registry serves: only what the program calls.
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
@@ -8,7 +9,8 @@ namespace UIFrameworkUtils.Views
 {
     /// <summary>
     /// The window shown while the program starts. Nothing closes it from outside, so it closes
-    /// itself after a short time; it is not topmost, so the main window opens over it.
+    /// itself a short time after another window of the program shows; it is not topmost, so the
+    /// main window opens over it.
     /// </summary>
     public class Splash : Window
     {
@@ -34,8 +36,13 @@ namespace UIFrameworkUtils.Views
             m_timerClose = new DispatcherTimer { Interval = TimeSpan.FromSeconds(2) };
             m_timerClose.Tick += (p_sender, p_args) =>
             {
-                m_timerClose.Stop();
-                Close();
+                // Closing the program's only window would end it (while a start check's message
+                // box is open, say), so the splash waits until another window shows.
+                if (Application.Current.Windows.Cast<Window>().Any(p_window => p_window != this && p_window.IsVisible))
+                {
+                    m_timerClose.Stop();
+                    Close();
+                }
             };
             m_timerClose.Start();
         }
