@@ -50,7 +50,8 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
             m_strCancelButton = string.Empty;
             m_strWindowIcon = string.Empty;
 
-            // f_open starts true and is only ever cleared in FetchFilesWithoutRecursion.
+            // f_open is set true again at the start of every FetchFilesWithoutRecursion and
+            // cleared there when a file cannot be opened.
             f_open = true;
             m_boolRecursiveSearch = false;
             m_boolAbortSearch = false;
@@ -564,7 +565,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                 WindowsIconPath = "/PrinoVex Word Recovery;component/logo-64.ico";
             else if (p_strProductName.Contains("Excel"))
                 WindowsIconPath = "/PrinoVex Excel Recovery;component/logo-64.ico";
-            else if (p_strProductName.Contains("Powerpoint"))
+            else if (p_strProductName.Contains("PowerPoint"))
                 WindowsIconPath = "/PrinoVex Powerpoint Recovery;component/logo-64.ico";
         }
 
@@ -1243,6 +1244,8 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
             double l_iPercentage = 0;
             int l_iCounter = 0;
             List<FileInfoDataModel> l_listFiles = new List<FileInfoDataModel>();
+            // Each search reports only its own files that could not be opened.
+            f_open = true;
 
             try
             {
