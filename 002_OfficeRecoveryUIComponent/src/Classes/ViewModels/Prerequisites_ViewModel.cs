@@ -248,7 +248,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
             // Set the window icon based on the Product type
             if (p_strProductName.Contains("Word")) WindowsIconPath = @"/PrinoVex Word Recovery;component/logo-64.ico";
             else if (p_strProductName.Contains("Excel")) WindowsIconPath = @"/PrinoVex Excel Recovery;component/logo-64.ico";
-            else if (p_strProductName.Contains("Powerpoint")) WindowsIconPath = @"/PrinoVex Powerpoint Recovery;component/logo-64.ico";
+            else if (p_strProductName.Contains("PowerPoint")) WindowsIconPath = @"/PrinoVex Powerpoint Recovery;component/logo-64.ico";
         }
 
         /// <summary>
