@@ -160,22 +160,19 @@ namespace OfficeRecoveryUIComponent
 
         #region GetBuyLink
 
-        /// <summary>
-        /// Reads the buy link despite the local name.
-        /// </summary>
         internal static string GetBuyLink()
         {
-            string strHelpLink = string.Empty;
+            string strBuyLink = string.Empty;
             try
             {
-                strHelpLink = System.Configuration.ConfigurationManager.AppSettings[Strings.CONFIG_BUY_LINK];
+                strBuyLink = System.Configuration.ConfigurationManager.AppSettings[Strings.CONFIG_BUY_LINK];
             }
             catch (Exception oException)
             {
                 Common.LogFile.Error(oException.Message);
                 Common.LogFile.Error(oException.StackTrace);
             }
-            return strHelpLink;
+            return strBuyLink;
         }
         #endregion
 
