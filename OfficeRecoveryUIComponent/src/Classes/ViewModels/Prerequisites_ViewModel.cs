@@ -129,37 +129,37 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
             //create new object and assign
             RequisiteItems officeRequisiteItems = new RequisiteItems();
             // Retrieves the product name 
-            string m_ProductName = ConfigurationSettings.GetProductName();
+            string strProductName = ConfigurationSettings.GetProductName();
             // Status starts false so that a product name matching none of the branches below
             // reports the check as failed, with TaskItem left unset.
             officeRequisiteItems.Status = false;
             try
             {
                 // Holds the COM type of the office application, if registered
-                Type oTest = null;
+                Type officeType = null;
 
                 // Check the requsite based on the product
-                if (m_ProductName.Contains("Word") || m_ProductName.Contains("DOCX"))
+                if (strProductName.Contains("Word") || strProductName.Contains("DOCX"))
                 {
                     officeRequisiteItems.TaskItem = "Word Installed";
                     // GetTypeFromProgID returns null rather than throwing when the ProgID is not
                     // registered, so a null here means the application is not installed. It only
                     // looks up the COM type and does not start the application.
-                    oTest = Type.GetTypeFromProgID("Word.Application");
+                    officeType = Type.GetTypeFromProgID("Word.Application");
                 }
-                else if (m_ProductName.Contains("Excel") || m_ProductName.Contains("XLSX"))
+                else if (strProductName.Contains("Excel") || strProductName.Contains("XLSX"))
                 {
                     officeRequisiteItems.TaskItem = "Excel Installed";
-                    oTest = Type.GetTypeFromProgID("Excel.Application");
+                    officeType = Type.GetTypeFromProgID("Excel.Application");
                 }
-                else if (m_ProductName.Contains("PowerPoint") || m_ProductName.Contains("PPTX"))
+                else if (strProductName.Contains("PowerPoint") || strProductName.Contains("PPTX"))
                 {
                     officeRequisiteItems.TaskItem = "PowerPoint Installed";
-                    oTest = Type.GetTypeFromProgID("Powerpoint.Application");
+                    officeType = Type.GetTypeFromProgID("Powerpoint.Application");
                 }
 
                 // Check for the Office application installation and return Item accordingly
-                if (oTest != null)
+                if (officeType != null)
                 {
                     officeRequisiteItems.Status = true;
                 }
@@ -254,14 +254,14 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
         /// <summary>
         /// User defined method which raises the Property changed event
         /// </summary>
-        /// <param name="p_strMessage"></param>
-        private void OnPropertyChanged(string p_strMessage)
+        /// <param name="p_strPropertyName"></param>
+        private void OnPropertyChanged(string p_strPropertyName)
         {
             // PropertyChanged is null while nothing is subscribed, for example during the
             // constructor.
             if (PropertyChanged != null)
             {
-                PropertyChanged(this, new PropertyChangedEventArgs(p_strMessage));
+                PropertyChanged(this, new PropertyChangedEventArgs(p_strPropertyName));
             }
         }
         #endregion
