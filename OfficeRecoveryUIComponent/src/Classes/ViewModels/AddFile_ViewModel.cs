@@ -782,8 +782,8 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                 {
                     // A successful open and close sets Status to 0, and any exception sets it to
                     // -1.
-                    FileStream p_fsFilePath = new FileStream(f_FilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
-                    p_fsFilePath.Close();
+                    FileStream l_fsInput = new FileStream(f_FilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+                    l_fsInput.Close();
 
                     Status = 0;
                 }
@@ -1101,7 +1101,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
         {
             try
             {
-                double l_iPercentage = 0;
+                double l_dPercentage = 0;
                 int l_iCounter = 1;
                 // Shows the folder being scanned and resets the bar for it.
                 m_progressView.ModelReference.ProgressItem = p_CurrentDirectory.FullName;
@@ -1148,8 +1148,8 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                         // The counter restarts for every directory, so the bar shows progress
                         // within the current folder only. For example, with 3 matches the bar goes
                         // 34, 67, 100 after rounding up.
-                        l_iPercentage = ((double)l_iCounter++ / l_AllExtensionMatchedFiles.Length) * 100;
-                        m_progressView.ModelReference.ProgressPercentage = (int)Math.Ceiling(l_iPercentage);
+                        l_dPercentage = ((double)l_iCounter++ / l_AllExtensionMatchedFiles.Length) * 100;
+                        m_progressView.ModelReference.ProgressPercentage = (int)Math.Ceiling(l_dPercentage);
                         // Pauses the worker 20 ms after each added file, so the scan takes at
                         // least that long per match. For example, 500 matching files add at least
                         // 10 seconds.
@@ -1241,7 +1241,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
         /// <returns>returns the list of files found in the folder.</returns>
         private List<FileInfoDataModel> FetchFilesWithoutRecursion(string f_strPath)
         {
-            double l_iPercentage = 0;
+            double l_dPercentage = 0;
             int l_iCounter = 0;
             List<FileInfoDataModel> l_listFiles = new List<FileInfoDataModel>();
             // Each search reports only its own files that could not be opened.
@@ -1288,8 +1288,8 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                             m_progressView.ModelReference.ProgressItem = l_fileInfo.FullName;
                             // The counter starts at 0 and is read before it is incremented. With 4
                             // files the bar shows 0, 25, 50 and 75.
-                            l_iPercentage = ((double)l_iCounter++ / filePathArray.Length) * 100;
-                            m_progressView.ModelReference.ProgressPercentage = (int)l_iPercentage;
+                            l_dPercentage = ((double)l_iCounter++ / filePathArray.Length) * 100;
+                            m_progressView.ModelReference.ProgressPercentage = (int)l_dPercentage;
                         }
                         catch (Exception)
                         {
@@ -1305,10 +1305,10 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                         // thread through the dispatcher.
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            DialogBoxParams l_dilDialogBoxParams = new DialogBoxParams();
-                            l_dilDialogBoxParams.Mode = DialogBoxType.OK;
-                            l_dilDialogBoxParams.Level = DialogBoxLevel.Information;
-                            DialogBox.ShowAlert(Strings.IsFileOpen, l_dilDialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
+                            DialogBoxParams l_DialogBoxParams = new DialogBoxParams();
+                            l_DialogBoxParams.Mode = DialogBoxType.OK;
+                            l_DialogBoxParams.Level = DialogBoxLevel.Information;
+                            DialogBox.ShowAlert(Strings.IsFileOpen, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
                         });
                     }
                 }
