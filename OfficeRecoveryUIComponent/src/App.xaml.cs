@@ -76,7 +76,7 @@ namespace OfficeRecoveryUIComponent
                     if ((bool)DialogBox.ShowAlert(Strings.APP_ALREADY_RUNNING
                         , objParams
                          , ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName())
-                         , "#FFFFFF"
+                         , ConfigurationSettings.m_strTextColor
                         , ConfigurationSettings.GetProductName(), ""))
                     {
                         boolReturn = true;

@@ -835,7 +835,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                                     DialogBoxParams l_DialogBoxParams = new DialogBoxParams();
                                     l_DialogBoxParams.Level = DialogBoxLevel.Information;
                                     l_DialogBoxParams.Mode = DialogBoxType.OK;
-                                    DialogBox.ShowAlert(Strings.FILES_NOT_FOUND, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), "#FFFFFF", ConfigurationSettings.GetProductName());
+                                    DialogBox.ShowAlert(Strings.FILES_NOT_FOUND, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
                                 });
                             }
                         }
@@ -1062,7 +1062,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                 if (DialogResult.OK == l_DialogResult)
                 {
                     if (m_progressView == null)
-                        m_progressView = new ProgressView(ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), "#FFFFFF", ConfigurationSettings.GetProductName());
+                        m_progressView = new ProgressView(ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
                     // Removing the handler before adding it keeps the reused progress window from
                     // calling the abort handler twice.
                     m_progressView.ProcessStopped -= P_ProgressWindow_event_AbortSearch;
@@ -1326,7 +1326,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                         DialogBoxParams l_DialogBoxParams = new DialogBoxParams();
                         l_DialogBoxParams.Level = DialogBoxLevel.Information;
                         l_DialogBoxParams.Mode = DialogBoxType.OK;
-                        DialogBox.ShowAlert(Strings.FILES_NOT_FOUND, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), "#FFFFFF", ConfigurationSettings.GetProductName());
+                        DialogBox.ShowAlert(Strings.FILES_NOT_FOUND, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
                     });
                 }
             }
