@@ -684,7 +684,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                     m_workerVolumeSearcher.DoWork += StartWorkerThread;
                     // The worker is started before ShowDialog because ShowDialog blocks until the
                     // completed handler closes the window.
-                    m_workerVolumeSearcher.RunWorkerAsync((string)Parameter);
+                    m_workerVolumeSearcher.RunWorkerAsync(Parameter);
                     IsWindowEnabled = false;
                     EnableSearch = false;
                     m_progressView.ShowDialog();
@@ -697,7 +697,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                     l_workerNonRecursiveSearch.DoWork += F_workerNonRecursiveSearch_DoWork;
                     l_workerNonRecursiveSearch.RunWorkerCompleted += F_workerNonRecursiveSearch_RunWorkerCompleted;
                     l_workerNonRecursiveSearch.WorkerSupportsCancellation = true;
-                    l_workerNonRecursiveSearch.RunWorkerAsync((string)Parameter);
+                    l_workerNonRecursiveSearch.RunWorkerAsync(Parameter);
                     EnableSearch = false;
                     IsWindowEnabled = false;
                     m_progressView.ShowDialog();
