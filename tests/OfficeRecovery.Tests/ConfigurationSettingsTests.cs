@@ -4,7 +4,7 @@ using Xunit;
 namespace OfficeRecovery.Tests
 {
     /// <summary>
-    /// Job 9: the settings rules of the UI component.
+    /// The settings rules of the UI component.
     /// </summary>
     public class ConfigurationSettingsTests
     {

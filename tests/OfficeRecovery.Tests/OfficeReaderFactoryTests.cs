@@ -9,7 +9,7 @@ using Xunit;
 namespace OfficeRecovery.Tests
 {
     /// <summary>
-    /// Job 1: the factory gives the reader of the configured product.
+    /// The factory gives the reader of the configured product.
     /// </summary>
     public class OfficeReaderFactoryTests
     {
