@@ -57,7 +57,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
             m_boolAbortSearch = false;
             m_boolIsWindowEnabled = true;
             m_boolIsSelectAllChecked = false;
-            m_boolallowSearch = true;
+            m_boolAllowSearch = true;
 
             m_radioAddFile = null;
             m_btnSourceSelect = null;
@@ -115,7 +115,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
         private bool m_boolAbortSearch;
         private bool m_boolIsWindowEnabled;
         private bool m_boolIsSelectAllChecked;
-        private bool m_boolallowSearch;
+        private bool m_boolAllowSearch;
 
         //command
         private ICommand m_radioAddFile;
@@ -446,13 +446,13 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
         {
             get
             {
-                return m_boolallowSearch;
+                return m_boolAllowSearch;
             }
             set
             {
-                if (m_boolallowSearch != value)
+                if (m_boolAllowSearch != value)
                 {
-                    m_boolallowSearch = value;
+                    m_boolAllowSearch = value;
                     OnPropertyChanged("EnableSearch");
                 }
             }
@@ -1353,13 +1353,13 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
             {
                 // Contains compares strings exactly and case-sensitively. For example, "C:\a.docx"
                 // and "c:\a.docx" count as different files.
-                List<string> l_listAllreadyRepairedPaths = MainWindow_ViewModel.MainWindow_VMInstance.RepairedFiles;
-                if (l_listAllreadyRepairedPaths != null && l_listAllreadyRepairedPaths.Count() > 0)
+                List<string> l_listAlreadyRepairedPaths = MainWindow_ViewModel.MainWindow_VMInstance.RepairedFiles;
+                if (l_listAlreadyRepairedPaths != null && l_listAlreadyRepairedPaths.Count() > 0)
                 {
                     //check repeating for add item
                     foreach (string file in f_filesToRepair)
                     {
-                        if (!l_listAllreadyRepairedPaths.Contains(file))
+                        if (!l_listAlreadyRepairedPaths.Contains(file))
                         {
                             l_listUniqueFilesPaths?.Add(file);
                         }
