@@ -66,7 +66,7 @@ namespace OfficeRecoveryUIComponent
         internal static string LICENSE_ACTIVATED = "License activated successfully.";
         internal static string REPAIR_SUCCESSFUL = "File(s) repaired successfully.";
         
-        internal static string IsFileOpen = "Please make sure that file(s) is not opened in Microsoft Office or any other application.";
+        internal static string FILE_OPEN_ERROR = "Please make sure that file(s) is not opened in Microsoft Office or any other application.";
         /// <summary>
         /// Tested by substring against the product name, so any name containing it is treated as a
         /// viewer.

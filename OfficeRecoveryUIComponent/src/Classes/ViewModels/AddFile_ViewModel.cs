@@ -1028,7 +1028,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                     UIFrameworkUtils.Customizations.DialogBoxParams l_DialogBoxParams = new DialogBoxParams();
                     l_DialogBoxParams.Mode = DialogBoxType.OK;
                     l_DialogBoxParams.Level = DialogBoxLevel.Information;
-                    DialogBox.ShowAlert(Strings.IsFileOpen, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
+                    DialogBox.ShowAlert(Strings.FILE_OPEN_ERROR, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
                 }
             }
             catch (Exception ex)
@@ -1308,7 +1308,7 @@ namespace OfficeRecoveryUIComponent.Classes.ViewModels
                             DialogBoxParams l_DialogBoxParams = new DialogBoxParams();
                             l_DialogBoxParams.Mode = DialogBoxType.OK;
                             l_DialogBoxParams.Level = DialogBoxLevel.Information;
-                            DialogBox.ShowAlert(Strings.IsFileOpen, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
+                            DialogBox.ShowAlert(Strings.FILE_OPEN_ERROR, l_DialogBoxParams, ConfigurationSettings.GetThemeColor(ConfigurationSettings.GetProductName()), ConfigurationSettings.m_strTextColor, ConfigurationSettings.GetProductName());
                         });
                     }
                 }
